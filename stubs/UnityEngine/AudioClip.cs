@@ -1,0 +1,6 @@
+// Stand-in for Unity's AudioClip: a blank placeholder.
+namespace UnityEngine;
+
+public class AudioClip : Object
+{
+}

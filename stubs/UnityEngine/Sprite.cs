@@ -1,0 +1,6 @@
+// Stand-in for Unity's Sprite: a blank placeholder with a name.
+namespace UnityEngine;
+
+public class Sprite : Object
+{
+}

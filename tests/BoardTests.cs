@@ -1,0 +1,31 @@
+using UnityEngine;
+using Xunit;
+
+// Level 2: job 16.
+public class BoardTests
+{
+    [Theory]
+    [InlineData(true, "bugWin", "carWin")]
+    [InlineData(false, "carWin", "bugWin")]
+    public void TheBoardShowsTheWinner(bool carLost, string shown, string hidden)
+    {
+        Play.Start();
+        GameControl.carloose = carLost;
+        GameControl.bugloose = !carLost;
+        Engine.Load(2);
+        Play.Do("1");
+        Assert.True(Play.Find(shown).activeSelf);
+        Assert.False(Play.Find(hidden).activeSelf);
+    }
+
+    [Fact]
+    public void PlayAgainLoadsTheMenuAndExitQuits()
+    {
+        Play.Start(2);
+        Play.Do("click ClickOnPlayAgain");
+        Assert.NotNull(Play.Find("Menu"));
+        Engine.Load(2);
+        Play.Do("click ClickOnExit");
+        Assert.True(Engine.quit);
+    }
+}
