@@ -124,6 +124,7 @@ public class BugTests
         Assert.Equal(2, control.cars.Count);
         Assert.False(Play.Find("Life1").activeSelf);
         Assert.NotNull(Play.Find("Explosion"));
+        Assert.True(Play.Get<AudioSource>("CarExplosion").isPlaying);
         Assert.Equal(-7, car.transform.position.x);
         Play.Do("30");
         Assert.Null(Play.Find("Explosion"));

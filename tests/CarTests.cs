@@ -73,6 +73,16 @@ public class CarTests
     }
 
     [Fact]
+    public void TheBugEatsAGiftItTouches()
+    {
+        Play.Until(() => Play.Find("Gift") != null, 630);
+        Play.Find("Bug").transform.position = Play.Find("Gift").transform.position;
+        Play.Do("1");
+        Assert.Null(Play.Find("Gift"));
+        Assert.Equal(1, car.dashCount);
+    }
+
+    [Fact]
     public void AnOilRunLoadsTheCarAtTheWellAndDeliversAtTheFactory()
     {
         GameControl control = Play.Get<GameControl>("MainCamera");
@@ -83,6 +93,7 @@ public class CarTests
         Assert.False(car.enabled);
         Play.Do("18");
         Assert.StartsWith("carFull", Play.Get<SpriteRenderer>("Car").sprite.name);
+        Assert.Equal(-0.7f, car.transform.localScale.x);
         Assert.True(energy.transform.position.y > 1.5f);
         Play.Until(() => control.energies.Count == 4, 120);
         Assert.True(Vector3.Distance(energy.transform.position, control.energyPlace2.position) < 0.03f);
