@@ -68,7 +68,7 @@ public static class Scene
     // A blinking dash bar (CarDashBar) over its owner.
     public static GameObject DashBar(Transform owner)
     {
-        GameObject bar = Make("DashBar", 0, 1, owner);
+        GameObject bar = Make(owner.name + "DashBar", 0, 1, owner);
         Sprite(bar);
         bar.AddComponent<CarDashBar>();
         return bar;

@@ -159,7 +159,7 @@ public class CarTests
         Quaternion gear = Play.Find("Gear").transform.rotation;
         Light light = Play.Get<Light>("Energy1");
         float intensity = light.intensity;
-        SpriteRenderer bar = Play.Get<SpriteRenderer>("DashBar");
+        SpriteRenderer bar = Play.Get<SpriteRenderer>("CarDashBar");
         Play.Do("13");
         string sprite = Play.Get<SpriteRenderer>("Car").sprite.name;
         Play.Do("14");
