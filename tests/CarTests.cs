@@ -70,6 +70,11 @@ public class CarTests
         Play.Until(() => Play.Find("Gift") == null, 600, "D");
         Assert.Equal(2, car.dashCount);
         Assert.Equal(1, Play.Get<Image>("CarDashFill").fillAmount);
+
+        Play.Do("120 A", "1 Space", "1", "1 Space", "40");
+        Assert.Equal(1, car.dashCount);
+        Assert.Equal(0.5f, Play.Get<Image>("CarDashFill").fillAmount);
+        Assert.True(car.DashBar.activeSelf);
     }
 
     [Fact]
@@ -91,7 +96,9 @@ public class CarTests
         Assert.Equal(0, car.curSpeed);
         Play.Do("1 D");
         Assert.False(car.enabled);
+        Assert.True(Play.Get<AudioSource>("EnergySound").isPlaying);
         Play.Do("18");
+        Assert.False(Play.Get<AudioSource>("EnergySound").isPlaying);
         Assert.StartsWith("carFull", Play.Get<SpriteRenderer>("Car").sprite.name);
         Assert.Equal(-0.7f, car.transform.localScale.x);
         Assert.True(energy.transform.position.y > 1.5f);
@@ -156,7 +163,10 @@ public class CarTests
     {
         Transform camera = Play.Find("MainCamera").transform;
         Transform cloud = Play.Find("Cloud1").transform;
-        Quaternion gear = Play.Find("Gear").transform.rotation;
+        Transform gear = Play.Find("Gear").transform;
+        gear.rotation = Quaternion.Euler(30, 0, 0);
+        Quaternion turn = gear.rotation;
+        Vector3 axis = gear.forward;
         Light light = Play.Get<Light>("Energy1");
         float intensity = light.intensity;
         SpriteRenderer bar = Play.Get<SpriteRenderer>("CarDashBar");
@@ -169,7 +179,8 @@ public class CarTests
         Play.Do("30");
         Assert.False(Play.Find("Mask").activeSelf);
         Assert.Equal(-11, cloud.position.x, 1);
-        Assert.NotEqual(gear, Play.Find("Gear").transform.rotation);
+        Assert.NotEqual(turn, gear.rotation);
+        Assert.True(Vector3.Angle(axis, gear.forward) < 0.01f);
         Assert.NotEqual(intensity, light.intensity);
         Assert.Equal(Play.Find("Bug").transform.position.x, Play.Find("HillFront").transform.position.x);
         Assert.Equal(0.2f * 3, Play.Find("Background").transform.position.x, 1);

@@ -10,6 +10,6 @@ public class GearRound : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        transform.Rotate(transform.forward, Time.deltaTime * roundSpeed);
+        transform.Rotate(Vector3.forward, Time.deltaTime * roundSpeed);
     }
 }

@@ -51,7 +51,7 @@ public class CarMovement : MonoBehaviour
 
         CarGo();
 
-        if (Input.GetKeyDown(KeyCode.Space))
+        if (Input.GetKeyDown(KeyCode.Space) && !isDashing && dashCount > 0)
         {
             dashBar.fillAmount -= 0.5f;
             isDashing = true;
@@ -101,7 +101,7 @@ public class CarMovement : MonoBehaviour
                 {
                     isDashing = false;
                     timer = totaltime;
-                    dashCount = 0;
+                    dashCount -= 1;
                 }
 
 

@@ -99,7 +99,7 @@ public class GameControl : MonoBehaviour
 
 	public void RunEnergy()
 	{
-        PlayEnergySound();
+        if (!getFalltargetPlace) PlayEnergySound();
 
 		carMovement.enabled = false;
         energies[0].GetComponent<Energy_circle>().goToCollectionplace = true;
