@@ -99,13 +99,12 @@ public class GameControl : MonoBehaviour
 
 	public void RunEnergy()
 	{
-        if (!getFalltargetPlace) PlayEnergySound();
-
 		carMovement.enabled = false;
         energies[0].GetComponent<Energy_circle>().goToCollectionplace = true;
 
 		if(!getFalltargetPlace)
 		{
+			PlayEnergySound();
 			energyFalltargetPlace = energies[0].gameObject.transform.position;
 			getFalltargetPlace = true;
 		}
