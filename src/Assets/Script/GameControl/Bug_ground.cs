@@ -69,7 +69,7 @@ public class Bug_ground : MonoBehaviour {
                     if (hit.collider.tag == "DownGround")
                     {
                         Vector3 place = hit.normal;
-                        GameObject Ani = Instantiate(breakGroundAni, hit.point, Quaternion.identity) as GameObject;
+                        GameObject Ani = Instantiate(breakGroundAni, hit.point, Quaternion.identity);
                         Ani.transform.up = place;
                         Ani.transform.position =new Vector3(Ani.transform.position.x + place.x * 0.2f, Ani.transform.position.y + place.y * 0.2f, Ani.transform.position.z + place.z * 0.2f);
 

@@ -53,7 +53,7 @@ public class CheckBoundry : MonoBehaviour
             {
                 Vector3 point = hit.normal;
 
-                GameObject newbounce = Instantiate(bouncing, hit.point, Quaternion.identity) as GameObject;
+                GameObject newbounce = Instantiate(bouncing, hit.point, Quaternion.identity);
                 newbounce.transform.up = -point;
                 isplayBounce = !isplayBounce;
             }

@@ -161,7 +161,7 @@ public class GameControl : MonoBehaviour
 			targetEnergy = energy2;
 		}
 
-		newEnergy = Instantiate(targetEnergy, energyFallPlace, Quaternion.identity) as GameObject;
+		newEnergy = Instantiate(targetEnergy, energyFallPlace, Quaternion.identity);
 
         energies.Add(newEnergy);
 		touchNewPlace = false;
