@@ -79,9 +79,7 @@ public class DoAnimation : MonoBehaviour
 
 			if(pauseTimer <= 0)
 			{
-                float randomTime = Random.Range(minTotaltime, maxTotaltime);
-
-                pauseTimer  = randomTime;
+                pauseTimer  = Random.Range(minTotaltime, maxTotaltime);
 				isPause = false;
 
 			}

@@ -51,10 +51,8 @@ public class CheckBoundry : MonoBehaviour
 
             if (!isplayBounce)
             {
-                Vector3 point = hit.normal;
-
                 GameObject newbounce = Instantiate(bouncing, hit.point, Quaternion.identity);
-                newbounce.transform.up = -point;
+                newbounce.transform.up = -hit.normal;
                 isplayBounce = !isplayBounce;
             }
         }

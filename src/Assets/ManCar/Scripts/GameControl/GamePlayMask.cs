@@ -20,8 +20,7 @@ public class GamePlayMask : MonoBehaviour
 
             al.a -= Time.deltaTime * 1.0f;
             GetComponent<SpriteRenderer>().color = al;
-            Color al2 = GetComponent<SpriteRenderer>().color;
-            if (al2.a < 0.1f)
+            if (al.a < 0.1f)
             {
                 startgamne = false;
                 gameObject.SetActive(false);
