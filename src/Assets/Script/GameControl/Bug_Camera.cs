@@ -4,7 +4,7 @@ public class Bug_Camera : MonoBehaviour {
     public GameObject car;
     public bool move;
     public float upDownRate;
-    float bug_y;
+    float car_y;
     float its_y;
 
     public float leftBound = -0.31f;
@@ -13,7 +13,7 @@ public class Bug_Camera : MonoBehaviour {
     public float downBound = -0.61f;
     // Use this for initialization
     void Start () {
-        bug_y = car.transform.position.y;
+        car_y = car.transform.position.y;
         its_y = transform.position.y;
     }
 	
@@ -47,7 +47,7 @@ public class Bug_Camera : MonoBehaviour {
             }
         }
         curY = car.transform.position.y;
-        changeY = curY - bug_y;
+        changeY = curY - car_y;
         posY = its_y + changeY * upDownRate;
         if (posY < downBound)
         {

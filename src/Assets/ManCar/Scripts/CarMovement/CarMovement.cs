@@ -152,7 +152,7 @@ public class CarMovement : MonoBehaviour
 
     public void ControlRunMusic()
     {
-        float run_volum = Mathf.Abs(1f / dashSpeed * curSpeed);
+        float run_rate = Mathf.Abs(1f / dashSpeed * curSpeed);
 
         if (Options.efxMusic)
         {
@@ -174,7 +174,7 @@ public class CarMovement : MonoBehaviour
             
         }
 
-        carMusic.pitch = run_volum*2 + 0.5f;
+        carMusic.pitch = run_rate*2 + 0.5f;
     }
 
     public void ControlDashBar()

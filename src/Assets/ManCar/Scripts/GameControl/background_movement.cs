@@ -21,8 +21,8 @@ public class background_movement : MonoBehaviour
     {
         if (move)
         {
-            float xx = bug.transform.position.x - bug_x;
-            transform.position = new Vector3(its_x + xx * moveRate, transform.position.y, transform.position.z);
+            float bug_moved_x = bug.transform.position.x - bug_x;
+            transform.position = new Vector3(its_x + bug_moved_x * moveRate, transform.position.y, transform.position.z);
         }
         
 	}
