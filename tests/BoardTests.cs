@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Level 2: job 16.
+// Level 2: the game-over board.
 public class BoardTests
 {
     [Theory]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Level 1, the bug's side: jobs 10, 11, 12, and the bug's win of job 16.
+// Level 1, the bug's side: steering, dashing, bursting out, killing the car, and the bug's win.
 public class BugTests
 {
     Bug_Movement bug;

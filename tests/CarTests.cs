@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Level 1, the car's side: jobs 7, 8, 9, 13, 14, 15, and the car's win of job 16.
+// Level 1, the car's side: driving, dashing, gifts, oil runs, pause, replay, the moving scene, and the car's win.
 public class CarTests
 {
     CarMovement car;

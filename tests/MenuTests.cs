@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Level 0: jobs 1 to 6.
+// Level 0: the menu.
 public class MenuTests
 {
     public MenuTests()
